@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Implementers draw themselves when Draw is called.
+/// </summary>
+public interface ISampleAppUIElement {
+	void Draw();
+}
